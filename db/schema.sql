@@ -1,0 +1,6 @@
+CREATE DATABASE IF NOT EXISTS pos;
+CREATE USER IF NOT EXISTS pos@localhost IDENTIFIED BY 'pos';
+GRANT ALL ON pos.* TO pos@localhost;
+USE pos;
+CREATE TABLE IF NOT EXISTS formatparam (LangID INT PRIMARY KEY, MaterialQtyFormat VARCHAR(50) NOT NULL);
+INSERT IGNORE INTO formatparam VALUES (1, '#,##0.00');
