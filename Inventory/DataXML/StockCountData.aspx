@@ -1,0 +1,1 @@
+<%@ Page Inherits="Inventory_DataXML_StockCountData" %>
