@@ -71,15 +71,15 @@ public partial class Inventory_DataXML_StockCountData : System.Web.UI.Page
             // second, a bad summaryAmount still leaves a good countAmount in place.
             countAmount = Convert.ToDecimal(Request.Params.Get("countAmount"));
             summaryAmount = Convert.ToDecimal(Request.Params.Get("summaryAmount"));
-            // Negative counts are clamped to zero, so with count -3 and summary 5 the difference
-            // is -5.
-            if (countAmount < 0)
-            {
-                countAmount = 0;
-            }
         }
         catch
         {
+        }
+        // Negative counts are clamped to zero, so with count -3 and summary 5 the difference
+        // is -5.
+        if (countAmount < 0)
+        {
+            countAmount = 0;
         }
 
         String diffShow = "";
