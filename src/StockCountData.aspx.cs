@@ -83,7 +83,7 @@ public partial class Inventory_DataXML_StockCountData : System.Web.UI.Page
         }
 
         String diffShow = "";
-        diff = Convert.ToDecimal(countAmount) - Convert.ToDecimal(summaryAmount); 
+        diff = countAmount - summaryAmount;
         if(diff < 0)
         {
             diffShow = "<span style='color:red;'>" + diff.ToString(formatClass.MaterialQtyFormat, culture) + "</span>";
